@@ -49,9 +49,9 @@ namespace RennoLia
                     _percent = value;
                 }
 
-                // The value is a share of the span (Max - Min) and does not add Min, e.g. Min 0,
-                // Max 100, fraction 0.25 gives 25.
-                _value = (int)(_percent * (Max - Min));
+                // The value is Min plus a share of the span (Max - Min), e.g. Min 10, Max 110,
+                // fraction 0.25 gives 35.
+                _value = Min + (int)(_percent * (Max - Min));
                 UpdateSlider();
             }
         }
@@ -71,8 +71,9 @@ namespace RennoLia
         public int Value
         {
             // Read back from the fraction rather than the stored field, so it reflects the thumb
-            // position.
-            get { return (int)(_percent * (Max - Min)); }
+            // position. Rounded, since a value set here, such as 29 of 0 to 100, comes back as
+            // 28.999... from the fraction.
+            get { return Min + (int)System.Math.Round(_percent * (Max - Min)); }
             set
             {
                 if (value <= Min)
@@ -90,7 +91,7 @@ namespace RennoLia
 
                 // Floating-point division, so with Max equal to Min this yields infinity or NaN
                 // instead of throwing.
-                _percent = (double)_value / (Max - Min);
+                _percent = (double)(_value - Min) / (Max - Min);
                 UpdateSlider();
             }
         }
