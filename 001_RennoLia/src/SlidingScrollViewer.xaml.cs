@@ -5,7 +5,7 @@ using System.Windows.Input;
 namespace RennoLia
 {
     /// <summary>
-    /// Interaction logic for RendanoScrollViewer.xaml
+    /// Interaction logic for SlidingScrollViewer.xaml
     /// </summary>
     public partial class SlidingScrollViewer : ResourceDictionary
     {
