@@ -81,8 +81,7 @@ namespace RennoLia
         public string GetActiveLanguages()
         {
             // Order follows the order in which boxes were ticked, not the order of _Languages.
-            string active_str = string.Join(",", _ActiveLanguages.ToArray());
-            return active_str;
+            return string.Join(",", _ActiveLanguages.ToArray());
         }
 
         public string GetInactiveLanguages()
@@ -98,8 +97,7 @@ namespace RennoLia
                 }
             }
 
-            string inactive_str = string.Join(",", inactive_languages.ToArray());
-            return inactive_str;
+            return string.Join(",", inactive_languages.ToArray());
         }
 
         private Label _GetLanguageLable(string language)

@@ -99,7 +99,7 @@ namespace RennoLia
                 minScreenDem = System.Math.Min(minScreenDem, screenBounds.Height);
                 minScreenDem = System.Math.Min(minScreenDem, screenBounds.Width);
             }
-            return minScreenDem; ;
+            return minScreenDem;
         }
 
         private void MakeWindowSmaller()

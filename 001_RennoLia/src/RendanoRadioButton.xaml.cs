@@ -19,7 +19,7 @@ namespace RennoLia
 
         private string _id = "";
 
-        BitmapImage _checkbox_on, _checkbox_off;
+        BitmapImage _radio_on, _radio_off;
 
         private bool _checked;
         public string Id
@@ -44,11 +44,11 @@ namespace RennoLia
                 _checked = value;
                 if (_checked)
                 {
-                    _RadioButton.Source = _checkbox_on;
+                    _RadioButton.Source = _radio_on;
                 }
                 else
                 {
-                    _RadioButton.Source = _checkbox_off;
+                    _RadioButton.Source = _radio_off;
                 }
             }
         }
@@ -59,8 +59,8 @@ namespace RennoLia
         public RendanoRadioButton()
         {
             InitializeComponent();
-            _checkbox_on = new BitmapImage(new Uri("/RennoLia;component/Images/Radio_Button_On.png", UriKind.Relative));
-            _checkbox_off = new BitmapImage(new Uri("/RennoLia;component/Images/Radio_Button_Off.png", UriKind.Relative));
+            _radio_on = new BitmapImage(new Uri("/RennoLia;component/Images/Radio_Button_On.png", UriKind.Relative));
+            _radio_off = new BitmapImage(new Uri("/RennoLia;component/Images/Radio_Button_Off.png", UriKind.Relative));
         }
 
         /// <summary>

@@ -153,20 +153,20 @@ namespace RennoLia
         {
             // Maps the pointer X to a fraction between the bounds, e.g. bounds 10 and 230 with X
             // at 120 give 0.5.
-            Percent = (double)(e.GetPosition(this).X - _bounds_left) / (_bounds_right - _bounds_left);
+            Percent = (e.GetPosition(this).X - _bounds_left) / (_bounds_right - _bounds_left);
         }
 
         private void UserControl_MouseMove(object sender, MouseEventArgs e)
         {
             if (e.LeftButton == MouseButtonState.Pressed)
             {
-                Percent = (double)(e.GetPosition(this).X - _bounds_left) / (_bounds_right - _bounds_left);
+                Percent = (e.GetPosition(this).X - _bounds_left) / (_bounds_right - _bounds_left);
             }
         }
 
         private void UserControl_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            Percent = (double)(e.GetPosition(this).X - _bounds_left) / (_bounds_right - _bounds_left);
+            Percent = (e.GetPosition(this).X - _bounds_left) / (_bounds_right - _bounds_left);
         }
 
         private void UserControl_SizeChanged(object sender, SizeChangedEventArgs e)

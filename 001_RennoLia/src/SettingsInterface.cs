@@ -41,7 +41,7 @@ namespace RennoLia
 		/// </summary>
 		public bool Show(int tab)
 		{
-		window.Topmost = (true);
+		window.Topmost = true;
 
 		window._Header.Tab = tab;
 		
@@ -147,8 +147,8 @@ namespace RennoLia
 			// Current holds a native name, which is mapped back to the language name at the same
 			// index. A native name that was never added gives -1, and unlike
 			// RemoveSettingsForLanguage this miss is not caught.
-			int test = window._Language._NativeNames.IndexOf(window._Language.Current);
-			return window._Language._Languages[test];
+			int index = window._Language._NativeNames.IndexOf(window._Language.Current);
+			return window._Language._Languages[index];
 		}
 
 		public string GetMessageLanguage()
@@ -240,32 +240,32 @@ namespace RennoLia
 
 		public bool GetDisplayTrace()
 		{
-			return (window._Settings._ShowCompleteTrace.Checked);
+			return window._Settings._ShowCompleteTrace.Checked;
 		}
 
 		public bool GetAutoSpaceCheck()
 		{
-			return (window._Settings._AutoSpace.Checked);
+			return window._Settings._AutoSpace.Checked;
 		}
 
 		public int GetShowWCW()
 		{
-			return (window._Settings._WordChoiceWindow.Value);
+			return window._Settings._WordChoiceWindow.Value;
 		}
 
 		public int GetZ1Operation()
 		{
-			return (window._Settings._SpeedVsAccuracy.Value);
+			return window._Settings._SpeedVsAccuracy.Value;
 		}
 
 		public bool GetEnableAutoCaps()
 		{
-			return (window._Settings._AutoCapitalization.Checked);
+			return window._Settings._AutoCapitalization.Checked;
 		}
 
 		public bool GetSetAsDefault()
 		{
-			return (window._Settings._SetAsDefault.Checked);
+			return window._Settings._SetAsDefault.Checked;
 		}
 
 		public void SetText(string text, int textID)
@@ -275,7 +275,7 @@ namespace RennoLia
 
 			// Ids without a case are ignored. SETTINGS_TAG also sets restartTitle, and
 			// DEFAULT_KEYBOARD_RESTART is only stored.
-			switch (Convert.ToInt32(textID))
+			switch (textID)
 			{
 				case (int)RendanoHelpTag.TUTORIAL_TAG:
 					window._Header._TutorialLabel.Content = text;

@@ -79,14 +79,14 @@ namespace PririLix
         {
             // Starting at int.MaxValue lets the first screen set the value. The result is the
             // shortest side of any screen.
-            int minHeight = int.MaxValue;
+            int minDimension = int.MaxValue;
             foreach (System.Windows.Forms.Screen s in System.Windows.Forms.Screen.AllScreens)
             {
                 Rectangle r = s.Bounds;
-                minHeight = Math.Min(minHeight, r.Height);
-                minHeight = Math.Min(minHeight, r.Width);
+                minDimension = Math.Min(minDimension, r.Height);
+                minDimension = Math.Min(minDimension, r.Width);
             }
-            return minHeight;
+            return minDimension;
         }
 
         private void MakeWindowSmaller()

@@ -49,7 +49,7 @@ namespace PinToTaskbar
             Shell32.FolderItem folderItem = objFolder.ParseName(file);
 
             // Enumerate the item's verbs
-            FolderItemVerbs fldrItems = folderItem.Verbs();
+            FolderItemVerbs itemVerbs = folderItem.Verbs();
 
             // *****************************************
             // NOTE: Since the verbs are included in 
@@ -71,37 +71,36 @@ namespace PinToTaskbar
             // *****************************************
             // ***** PIN / UNPIN VERB *****
             int nChars;
-            IntPtr pMin;
-            int nFlag;
+            IntPtr pVerbName;
+            int nVerbId;
             // based on incoming value, do a pin or an unpin
             if (pin)
-                nFlag = 5386;   // Magic pin number for shell32.dll
+                nVerbId = 5386;   // Magic pin number for shell32.dll
             else
-                nFlag = 5387;   // Magic unpin number for shell32.dll
+                nVerbId = 5387;   // Magic unpin number for shell32.dll
 
             // Load the requested verb (string) from the language library
-            nChars = LoadString(dll, nFlag, out pMin, 0);
+            nChars = LoadString(dll, nVerbId, out pVerbName, 0);
             if (nChars != 0)
             {
                 // Convert to .NET string
-                String strLocVerbName = Marshal.PtrToStringAuto(pMin, nChars);
+                String strLocVerbName = Marshal.PtrToStringAuto(pVerbName, nChars);
 
                 // iterate verbs looking for the requested verb
-                for (int i = 0; i < fldrItems.Count; i++)
+                for (int i = 0; i < itemVerbs.Count; i++)
                 {
                     // get verb and name & perform a string comparison
-                    FolderItemVerb QueryVerb = fldrItems.Item(i);
-                    string strCurrVerb = QueryVerb.Name;
+                    FolderItemVerb QueryVerb = itemVerbs.Item(i);
                     // An exact, case-sensitive ordinal comparison; only the first matching verb is
                     // run.
-                    if (strCurrVerb.Equals(strLocVerbName))
+                    if (QueryVerb.Name.Equals(strLocVerbName))
                     {
                         // VERB LOCATED - EXECUTE IT
                         QueryVerb.DoIt();
 
                         // cleanup and return
                         shell = null;
-                        // Freed only after the string was copied, since pMin points into the
+                        // Freed only after the string was copied, since pVerbName points into the
                         // loaded module's memory.
                         FreeLibrary(dll);
                         return;
